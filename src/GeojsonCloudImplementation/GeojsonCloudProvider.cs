@@ -7,6 +7,8 @@ using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.FSharp.Quotations;
 using ProviderImplementation.ProvidedTypes;
 
+[assembly: TypeProviderAssembly]
+
 namespace GeojsonCloudImplementation
 {
     /// <summary>
@@ -27,11 +29,18 @@ namespace GeojsonCloudImplementation
         /// and local-assembly handling.
         /// </summary>
         public GeojsonCloudProvider(TypeProviderConfig config)
-            : base(config, null, null)
+            : base(config, null, null, null)
         {
             namespaceName = "GeojsonCloud";
             thisAssembly = Assembly.GetExecutingAssembly();
             url = "SET";
+            // The root type takes the account url as its one static parameter; each instantiation
+            // builds its own type tree from that url.
+            ProvidedTypeDefinition root = new ProvidedTypeDefinition(thisAssembly, namespaceName, "GeojsonCloudProvider", FSharpOption<Type>.Some(typeof(object)), FSharpOption<bool>.Some(true), null, null, null, null, null);
+            root.DefineStaticParameters(
+                FSharpList<ProvidedStaticParameter>.Cons(new ProvidedStaticParameter("url", typeof(string), null), FSharpList<ProvidedStaticParameter>.Empty),
+                new RootInstantiation(this));
+            AddNamespace(namespaceName, FSharpList<ProvidedTypeDefinition>.Cons(root, FSharpList<ProvidedTypeDefinition>.Empty));
         }
 
         /// <summary>
@@ -95,6 +104,29 @@ namespace GeojsonCloudImplementation
             // Nested types are built on demand from the container contents, so listing the blobs
             // happens only when they are first requested.
             t.AddMembersDelayed<ProvidedTypeDefinition>(new g.aa.DesignTime.RootDefinitionsGetter(this, t, conn, container));
+        }
+    }
+
+    /// <summary>
+    /// Instantiates the root type for the static arguments: the url is set first, so the type
+    /// built under the compiler's name reads it.
+    /// </summary>
+    [Serializable]
+    internal sealed class RootInstantiation : OptimizedClosures.FSharpFunc<string, object[], ProvidedTypeDefinition>
+    {
+        public GeojsonCloudProvider @this;
+
+        internal RootInstantiation(GeojsonCloudProvider @this)
+        {
+            this.@this = @this;
+        }
+
+        public override ProvidedTypeDefinition Invoke(string typeName, object[] args)
+        {
+            @this.url = @this.buildConnectionString(args);
+            ProvidedTypeDefinition t = new ProvidedTypeDefinition(@this.thisAssembly, @this.namespaceName, typeName, FSharpOption<Type>.Some(typeof(object)), FSharpOption<bool>.Some(true), null, null, null, null, null);
+            @this.buildTypes(t);
+            return t;
         }
     }
 }

@@ -209,6 +209,10 @@ namespace g.aa {
       /// </summary>
       public GeojsonCloudImplementation.GeojsonCloudProvider @this;
       public Azure.Storage.Blobs.Models.BlobHierarchyItem Item;
+      internal BlobPathQuote(GeojsonCloudImplementation.GeojsonCloudProvider @this, Azure.Storage.Blobs.Models.BlobHierarchyItem item) {
+        this.@this = @this;
+        this.Item = item;
+      }
       public override Microsoft.FSharp.Quotations.FSharpExpr Invoke(Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr> args) {
         string blobPath = PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("%P()/control/%P()", new object[] {((object)(this.@this.url)), ((object)(Item.Blob.Name))}, null));
         return Microsoft.FSharp.Quotations.FSharpExpr.Deserialize40(typeof(DesignTime), new System.Type[] {typeof(string), typeof(System.Tuple<,>), typeof(System.Tuple<,,,,>), typeof(int)}, new System.Type[] {}, new Microsoft.FSharp.Quotations.FSharpExpr[] {Microsoft.FSharp.Quotations.FSharpExpr.ValueWithName<string>(blobPath, "bn")}, new byte[] {1, 1, 48, 1, 0, 1, 1, 49, 1, 1, 50, 1, 1, 51, 1, 10, 68, 101, 98, 117, 103, 82, 97, 110, 103, 101, 1, 75, 68, 58, 92, 99, 111, 100, 101, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 92, 115, 114, 99, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 46, 68, 101, 115, 105, 103, 110, 84, 105, 109, 101, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 46, 68, 101, 115, 105, 103, 110, 84, 105, 109, 101, 46, 102, 115, 0, 128, 175, 5, 3, 1, 2, 0, 1, 0, 0, 1, 0, 8, 1, 1, 2, 2, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 3, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 0, 0, 0, 1, 0, 12, 5, 1, 1, 2, 0, 1, 0, 0, 0, 1, 0, 8, 1, 1, 2, 3, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 12, 6, 1, 1, 2, 0, 1, 0, 0, 0, 1, 0, 20, 92, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 48, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 92, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 50, 1, 1, 2, 4, 1, 0, 0, 0, 0, 0, 0});
@@ -386,6 +390,17 @@ namespace g.aa {
       public GeojsonCloudImplementation.GeojsonCloudProvider provider;
       public string connectionStringCopy;
       public string ContainerTag;
+      internal BlobItemMapper(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition definition, string connectionString, string containerName, Azure.Storage.Blobs.BlobContainerClient containerClient, int deep, GeojsonCloudImplementation.GeojsonCloudProvider provider, string connectionStringCopy, string containerTag) {
+        this.@this = @this;
+        this.Definition = definition;
+        this.connectionString = connectionString;
+        this.ContainerName = containerName;
+        this.ContainerClient = containerClient;
+        this.deep = deep;
+        this.provider = provider;
+        this.connectionStringCopy = connectionStringCopy;
+        this.ContainerTag = containerTag;
+      }
       /// <summary>
       /// Turns one listing item into a list of types. A prefix item recurses one level deeper; a
       /// blob item becomes one file type.
@@ -552,6 +567,12 @@ namespace g.aa {
       public ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition Root;
       public string connectionString;
       public Azure.Storage.Blobs.BlobContainerClient ContainerClient;
+      internal RootDefinitionsGetter(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition root, string connectionString, Azure.Storage.Blobs.BlobContainerClient containerClient) {
+        this.@this = @this;
+        this.Root = root;
+        this.connectionString = connectionString;
+        this.ContainerClient = containerClient;
+      }
       public override Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
         // The empty prefix lists the container's top level. Depth 0 stops the folder-naming branch
         // from running on it, since that branch would throw for an empty prefix.
