@@ -128,6 +128,15 @@ namespace MyRuntime
                 return containerClient.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
             }
 
+      public static string DownloadAsync(string connectionString, string container, string name) {
+                var blobClient = new BlobServiceClient(connectionString);
+                var containerClient = blobClient.GetBlobContainerClient(container);
+                var blobClient2 = containerClient.GetBlobClient(name);
+
+                // The whole blob is read and decoded as UTF-8 text.
+                return blobClient2.DownloadContent(new System.Threading.CancellationToken(false)).Value.Content.ToString();
+            }
+
       public static int Count(string connectionString, string container, string name) {
                 var blobClient = new BlobServiceClient(connectionString);
                 var containerClient = blobClient.GetBlobContainerClient(container);
