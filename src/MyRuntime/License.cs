@@ -9,6 +9,7 @@ namespace MyRuntime
     /// than over the reference.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class License : IEquatable<License>, IStructuralEquatable, IComparable<License>, IComparable, IStructuralComparable
     {
         internal FSharpOption<string> copyrightNotice;
@@ -19,21 +20,25 @@ namespace MyRuntime
         internal string uploadTimestamp;
         internal FSharpOption<string> modificationNotes;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public FSharpOption<string> copyright
         {
             get { return copyrightNotice; }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string licenseName
         {
             get { return licenseLabel; }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string licenseUrl
         {
             get { return licenseLink; }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public string source
         {
             get { return sourceLocation; }
@@ -43,16 +48,19 @@ namespace MyRuntime
         /// The property name keeps its spelling because callers bind to it by name; renaming it
         /// breaks existing code.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public string uplaodedBy
         {
             get { return uploaderName; }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public string uploadedDate
         {
             get { return uploadTimestamp; }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public FSharpOption<string> modifiedDetails
         {
             get { return modificationNotes; }
