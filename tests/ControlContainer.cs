@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net.Http;
 using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
+using Azure.Storage.Blobs.Specialized;
 using Azure.Storage.Sas;
 using Xunit;
 
@@ -22,6 +23,8 @@ namespace GeojsonCloud.Tests
 
         public readonly string Root = Path.Combine(Path.GetTempPath(), "geojsoncloud-tests-" + Guid.NewGuid().ToString("N"));
         public readonly Dictionary<string, string> Printed = new Dictionary<string, string>();
+        /// <summary>What `dotnet fsi` said of a script that names the type of the upload in progress.</summary>
+        public readonly string UncommittedUse;
 
         public ControlContainer()
         {
@@ -37,6 +40,8 @@ namespace GeojsonCloud.Tests
             Put(container, "rivers/rhine.geojson", "{\"river\":\"rhine\"}", new Dictionary<string, string>(licensed) { ["count"] = "1" });
             Put(container, "rivers/delta/meuse.geojson", "{\"river\":\"meuse\"}", new Dictionary<string, string> { ["count"] = "3" });
             Put(container, "parks/vondelpark.geojson", "{\"park\":\"vondelpark\"}", new Dictionary<string, string>());
+            // An upload in progress: a staged block, not yet committed, is no blob to read.
+            container.GetBlockBlobClient("parks/wip.geojson").StageBlock(Convert.ToBase64String(new byte[] { 1 }), new MemoryStream(new byte[] { 1 }));
 
             // The Azure SDK refuses a blob name with "..", but Azurite stores one sent raw.
             var sas = container.GenerateSasUri(BlobContainerSasPermissions.All, DateTimeOffset.UtcNow.AddHours(1));
@@ -72,6 +77,7 @@ printfn ""park.NrOfFeatures=%s"" (fails (fun () -> G.Parks.Vondelpark.NrOfFeatur
 printfn ""park.Attribution=%s"" (fails (fun () -> G.Parks.Vondelpark.Attribution))
 printfn ""outside.download=%s"" ((G.``..``.X.download (dir ""outside/in"")).Trim())
 ");
+            UncommittedUse = Fsi("uncommitted.fsx", "printfn \"%s\" G.Parks.Wip.Content").Item2;
         }
 
         private static void Put(BlobContainerClient container, string name, string content, Dictionary<string, string> metadata)
@@ -81,7 +87,17 @@ printfn ""outside.download=%s"" ((G.``..``.X.download (dir ""outside/in"")).Trim
 
         private void Run(string body)
         {
-            var script = Path.Combine(Root, "script.fsx");
+            var (exitCode, output) = Fsi("script.fsx", body);
+            Assert.True(exitCode == 0, output);
+            foreach (var line in output.Split('\n').Where(l => l.Contains('=')))
+            {
+                Printed[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1).TrimEnd();
+            }
+        }
+
+        private (int, string) Fsi(string name, string body)
+        {
+            var script = Path.Combine(Root, name);
             File.WriteAllText(script,
                 "#r @\"" + Path.Combine(AppContext.BaseDirectory, "GeojsonCloud.dll") + "\"\n" +
                 "type G = GeojsonCloud.GeojsonCloudProvider<\"" + Url + "\">\n" + body);
@@ -96,11 +112,7 @@ printfn ""outside.download=%s"" ((G.``..``.X.download (dir ""outside/in"")).Trim
                 var error = fsi.StandardError.ReadToEndAsync();
                 var output = fsi.StandardOutput.ReadToEnd();
                 fsi.WaitForExit();
-                Assert.True(fsi.ExitCode == 0, output + error.Result);
-                foreach (var line in output.Split('\n').Where(l => l.Contains('=')))
-                {
-                    Printed[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1).TrimEnd();
-                }
+                return (fsi.ExitCode, output + error.Result);
             }
         }
     }

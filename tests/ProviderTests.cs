@@ -25,6 +25,8 @@ namespace GeojsonCloud.Tests
         {
             // G.Rivers.Delta.Meuse only compiles when folders nest by their last segment.
             Assert.Equal("Meuse.geojson", Printed("meuse.Name"));
+            // A blob still being uploaded (blocks staged, none committed) gets no type.
+            Assert.Contains("error FS0039: The type 'Parks' does not define a field, constructor, or member named 'Wip'", control.UncommittedUse);
         }
 
         [Fact]

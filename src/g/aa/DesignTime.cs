@@ -15,10 +15,10 @@ namespace g.aa {
       string container = cn;
       string folderPrefix = prefix;
       Azure.Storage.Blobs.BlobContainerClient listingClient = bcc;
-      // Listing asks for metadata and blobs in every state, so the hierarchy listing can return
-      // more than just the current blobs.
+      // Listing asks for metadata and only the current blobs, so deleted blobs, versions,
+      // snapshots and uncommitted uploads get no type.
       Azure.Storage.Blobs.Models.BlobTraits traits = Azure.Storage.Blobs.Models.BlobTraits.Metadata;
-      Azure.Storage.Blobs.Models.BlobStates states = Azure.Storage.Blobs.Models.BlobStates.All;
+      Azure.Storage.Blobs.Models.BlobStates states = Azure.Storage.Blobs.Models.BlobStates.None;
       // With "/" as the delimiter, each call sees only the direct children of listingPrefix.
       // Deeper levels come back as prefix items, which BlobItemMapper turns into recursive calls.
       string delimiter = "/";
