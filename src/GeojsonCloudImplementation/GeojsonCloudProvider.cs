@@ -79,7 +79,7 @@ namespace GeojsonCloudImplementation
                 "NrOfItems",
                 typeof(int),
                 FSharpOption<FSharpFunc<FSharpList<FSharpExpr>, FSharpExpr>>.Some(
-                    new g.aa.DesignTime.LengthQuote(conn, containerName)),
+                    new DesignTime.LengthQuote(conn, containerName)),
                 null,
                 FSharpOption<bool>.Some(true),
                 null);
@@ -93,17 +93,17 @@ namespace GeojsonCloudImplementation
                     FSharpList<ProvidedParameter>.Empty),
                 typeof(string),
                 FSharpOption<FSharpFunc<FSharpList<FSharpExpr>, FSharpExpr>>.Some(
-                    new g.aa.DesignTime.ContainerDownloadQuote(conn, containerName)),
+                    new DesignTime.ContainerDownloadQuote(conn, containerName)),
                 FSharpOption<bool>.Some(true));
 
             // Members are added lazily, so no storage call is made until the compiler asks for the
             // type's members.
-            t.AddMemberDelayed<ProvidedProperty>(new g.aa.DesignTime.CountPropertyGetter(p));
-            t.AddMemberDelayed<ProvidedMethod>(new g.aa.DesignTime.DownloadMethodGetter(m));
+            t.AddMemberDelayed<ProvidedProperty>(new DesignTime.CountPropertyGetter(p));
+            t.AddMemberDelayed<ProvidedMethod>(new DesignTime.DownloadMethodGetter(m));
 
             // Nested types are built on demand from the container contents, so listing the blobs
             // happens only when they are first requested.
-            t.AddMembersDelayed<ProvidedTypeDefinition>(new g.aa.DesignTime.RootDefinitionsGetter(this, t, conn, container));
+            t.AddMembersDelayed<ProvidedTypeDefinition>(new DesignTime.RootDefinitionsGetter(this, t, conn, container));
         }
     }
 

@@ -106,7 +106,7 @@ namespace MyRuntime
             {
                 return result;
             }
-            return g.aa.Runtime.CompareLicenses(this, obj, null);
+            return Runtime.CompareLicenses(this, obj, null);
         }
 
         /// <summary>
@@ -139,12 +139,12 @@ namespace MyRuntime
             {
                 return result;
             }
-            return g.aa.Runtime.CompareLicensesWith(comp, this, other, null);
+            return Runtime.CompareLicensesWith(comp, this, other, null);
         }
 
         public int GetHashCode(IEqualityComparer comp)
         {
-            return g.aa.Runtime.HashLicense(comp, this, null);
+            return Runtime.HashLicense(comp, this, null);
         }
 
         public override int GetHashCode()

@@ -1,4 +1,4 @@
-namespace g.aa {
+namespace GeojsonCloudImplementation {
   using global::System;
   using Microsoft.FSharp.Core;
   

@@ -337,7 +337,7 @@ namespace MyRuntime
   }
 }
 
-namespace g.aa {
+namespace MyRuntime {
   using System;
   using System.Diagnostics;
   using System.Collections;
