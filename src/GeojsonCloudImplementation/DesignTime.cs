@@ -9,10 +9,10 @@ namespace GeojsonCloudImplementation {
     /// method returns an empty list. At any deeper level it returns a list with exactly one folder
     /// type that holds that folder's children.
     /// </summary>
-    internal static Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> BuildBlobTypes(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition t, string connectionString, string cn, Azure.Storage.Blobs.BlobContainerClient cc, Azure.Storage.Blobs.BlobContainerClient bcc, string prefix, int deep) {
+    internal static Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> BuildBlobTypes(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition t, string connectionString, string containerName, Azure.Storage.Blobs.BlobContainerClient containerClient, Azure.Storage.Blobs.BlobContainerClient bcc, string prefix, int deep) {
       GeojsonCloudImplementation.GeojsonCloudProvider provider = @this;
       string connection = connectionString;
-      string container = cn;
+      string container = containerName;
       string folderPrefix = prefix;
       Azure.Storage.Blobs.BlobContainerClient listingClient = bcc;
       // Listing asks for metadata and only the current blobs, so deleted blobs, versions,
@@ -36,7 +36,7 @@ namespace GeojsonCloudImplementation {
       // walks the whole tree below prefix. Each mapped item yields a list: a file gives one type,
       // and a sub-folder gives one type from the else branch below. Collect with the identity
       // function flattens those lists into one list, keeping the listing order.
-      Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> types = Microsoft.FSharp.Collections.ListModule.Collect<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>(((Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(ProviderListIdentity.Identity)), Microsoft.FSharp.Collections.ListModule.Map<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>(((Microsoft.FSharp.Core.FSharpFunc<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(new BlobItemMapper(@this, t, connectionString, cn, cc, deep, provider, connection, container))), items));
+      Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> types = Microsoft.FSharp.Collections.ListModule.Collect<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>(((Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(ProviderListIdentity.Identity)), Microsoft.FSharp.Collections.ListModule.Map<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>(((Microsoft.FSharp.Core.FSharpFunc<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(new BlobItemMapper(@this, t, connectionString, containerName, containerClient, deep, provider, connection, container))), items));
       // The depth decides the shape of the result, so a caller must pass 0 only for the container
       // root and deep + 1 for every nested prefix.
       var isRoot = (deep == 0);
@@ -360,14 +360,14 @@ namespace GeojsonCloudImplementation {
     internal sealed class PropertyListGetter : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>> {
       public ProviderImplementation.ProvidedTypes.ProvidedProperty propName;
       public ProviderImplementation.ProvidedTypes.ProvidedProperty propPath;
-      public ProviderImplementation.ProvidedTypes.ProvidedProperty propContentPair;
+      public ProviderImplementation.ProvidedTypes.ProvidedProperty propContent;
       public ProviderImplementation.ProvidedTypes.ProvidedProperty propFeatures;
       public ProviderImplementation.ProvidedTypes.ProvidedProperty propMetadata;
       public ProviderImplementation.ProvidedTypes.ProvidedProperty propLicense;
-      internal PropertyListGetter(ProviderImplementation.ProvidedTypes.ProvidedProperty propName, ProviderImplementation.ProvidedTypes.ProvidedProperty propPath, ProviderImplementation.ProvidedTypes.ProvidedProperty propContentPair, ProviderImplementation.ProvidedTypes.ProvidedProperty propFeatures, ProviderImplementation.ProvidedTypes.ProvidedProperty propMetadata, ProviderImplementation.ProvidedTypes.ProvidedProperty propLicense) {
+      internal PropertyListGetter(ProviderImplementation.ProvidedTypes.ProvidedProperty propName, ProviderImplementation.ProvidedTypes.ProvidedProperty propPath, ProviderImplementation.ProvidedTypes.ProvidedProperty propContent, ProviderImplementation.ProvidedTypes.ProvidedProperty propFeatures, ProviderImplementation.ProvidedTypes.ProvidedProperty propMetadata, ProviderImplementation.ProvidedTypes.ProvidedProperty propLicense) {
         this.propName = propName;
         this.propPath = propPath;
-        this.propContentPair = propContentPair;
+        this.propContent = propContent;
         this.propFeatures = propFeatures;
         this.propMetadata = propMetadata;
         this.propLicense = propLicense;
@@ -375,7 +375,7 @@ namespace GeojsonCloudImplementation {
       public override Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty> Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
         // Members are listed as Name, Content, Path, Metadata, NrOfFeatures, Attribution. This is
         // not the constructor's parameter order, so the order members appear in follows this line.
-        return Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propName, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propContentPair, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propPath, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propMetadata, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propFeatures, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propLicense, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Empty))))));
+        return Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propName, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propContent, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propPath, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propMetadata, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propFeatures, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Cons(propLicense, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedProperty>.Empty))))));
       }
     }
 
@@ -413,7 +413,7 @@ namespace GeojsonCloudImplementation {
         }
         else {
           // The type name comes from the last path part of the blob name only, after toPascal, and
-          // ".geojson" is then removed on line 286.
+          // ".geojson" is then removed from it below.
           string filename = provider.toPascal(System.IO.Path.GetFileName(b.Blob.Name));
           Azure.Storage.Blobs.BlobClient blobClient = ContainerClient.GetBlobClient(b.Blob.Name);
           // File types are built the same way as folder types, in the provider's assembly and
@@ -548,12 +548,12 @@ namespace GeojsonCloudImplementation {
     /// </summary>
     [System.Serializable]
     internal sealed class DownloadMemberGetter : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, ProviderImplementation.ProvidedTypes.ProvidedMethod> {
-      public ProviderImplementation.ProvidedTypes.ProvidedMethod md;
-      internal DownloadMemberGetter(ProviderImplementation.ProvidedTypes.ProvidedMethod md) {
-        this.md = md;
+      public ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload;
+      internal DownloadMemberGetter(ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload) {
+        this.methDownload = methDownload;
       }
       public override ProviderImplementation.ProvidedTypes.ProvidedMethod Invoke(Microsoft.FSharp.Core.Unit unitVar0) {
-        return md;
+        return methDownload;
       }
     }
 

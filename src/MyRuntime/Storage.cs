@@ -35,8 +35,8 @@ namespace MyRuntime
     {
       public static string DownloadTo(string connectionString, string container, string name, string path) {
                 var sb = new StringBuilder();
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
                 var blob = containerClient.GetBlobClient(name);
 
                 // blob.Name can contain path segments or "..". The combined path is checked before
@@ -92,8 +92,8 @@ namespace MyRuntime
                                 ? (DirectoryInfo)null
                                 : Directory.CreateDirectory(path));
 
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
                 var sb = new StringBuilder();
                 var counter = new FSharpRef<int>(0);
                 // The listing is materialised once so that the announced count and the iteration
@@ -121,37 +121,37 @@ namespace MyRuntime
       }
 
       public static IDictionary<string,string> License(string connectionString, string container) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
 
                 // Returns the container's metadata, not a blob's.
                 return containerClient.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
             }
 
       public static string DownloadAsync(string connectionString, string container, string name) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
-                var blobClient2 = containerClient.GetBlobClient(name);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
+                var blobClient = containerClient.GetBlobClient(name);
 
                 // The whole blob is read and decoded as UTF-8 text.
-                return blobClient2.DownloadContent(new System.Threading.CancellationToken(false)).Value.Content.ToString();
+                return blobClient.DownloadContent(new System.Threading.CancellationToken(false)).Value.Content.ToString();
             }
 
       public static int Count(string connectionString, string container, string name) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
-                var blobClient2 = containerClient.GetBlobClient(name);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
+                var blobClient = containerClient.GetBlobClient(name);
 
                 System.Collections.Generic.IDictionary<string,string>
-                meta = blobClient2.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
+                meta = blobClient.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
                 // Throws if the blob has no "count" metadata entry or if its value is not an
                 // integer.
                 return LanguagePrimitives.ParseInt32(meta["count"]);
             }
 
       public static int Length(string connectionString, string container, string prefix) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
                 var blobItems = containerClient.GetBlobs(BlobTraits.None, BlobStates.None, prefix).ToList<BlobItem>();
                 // Lists every blob under the prefix just to count them, so the cost grows with the
                 // listing size.
@@ -163,25 +163,25 @@ namespace MyRuntime
     internal sealed class BlobDownloader : FSharpFunc<BlobItem, Unit>
     {
       public string path;
-      public BlobContainerClient containers;
+      public BlobContainerClient containerClient;
       public System.Text.StringBuilder LogBuilder;
       public FSharpRef<int> counter;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal BlobDownloader(
         string path
-      , BlobContainerClient containers
+      , BlobContainerClient containerClient
       , StringBuilder logBuilder
       , FSharpRef<int> counter
       ) {
         this.path = path;
-        this.containers = containers;
+        this.containerClient = containerClient;
         this.LogBuilder = logBuilder;
         this.counter = counter;
       }
 
       public override Unit Invoke(BlobItem blob) {
-        var blobClient = containers.GetBlobClient(blob.Name);
+        var blobClient = containerClient.GetBlobClient(blob.Name);
 
         // Blobs whose names resolve outside path are skipped and logged, and they are not counted.
         if (!IsInsideFolder(path, Path.Combine(path, blob.Name)))
@@ -265,21 +265,21 @@ namespace MyRuntime
     public class Blob
     {
       public static IDictionary<string,string> Meta(string connectionString, string container, string name) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
 
-                var blobClient2 = containerClient.GetBlobClient(name);
+                var blobClient = containerClient.GetBlobClient(name);
                 
-                return blobClient2.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
+                return blobClient.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
             }
 
       public static string License(string connectionString, string container, string name) {
-                var blobClient = new BlobServiceClient(connectionString);
-                var containerClient = blobClient.GetBlobContainerClient(container);
-                var blobClient2 = containerClient.GetBlobClient(name);
+                var serviceClient = new BlobServiceClient(connectionString);
+                var containerClient = serviceClient.GetBlobContainerClient(container);
+                var blobClient = containerClient.GetBlobClient(name);
 
                 System.Collections.Generic.IDictionary<string,string>
-                info = blobClient2.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
+                info = blobClient.GetProperties(null, new System.Threading.CancellationToken(false)).Value.Metadata;
                 var format = PrintfModule.PrintFormatToStringThen<FSharpFunc<string, FSharpFunc<string, string>>>(
                     new PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string, Tuple<string, string>>("license: %s (%s)"));
                 // Both "licenseName" and "licenseUrl" must be present in the metadata, or the
@@ -414,10 +414,10 @@ namespace MyRuntime {
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal static int CompareLicensesWith(global::System.Collections.IComparer comp, global::MyRuntime.License @this, global::MyRuntime.License objTemp, global::Microsoft.FSharp.Core.Unit unitVar) {
+    internal static int CompareLicensesWith(global::System.Collections.IComparer comp, global::MyRuntime.License @this, global::MyRuntime.License obj, global::Microsoft.FSharp.Core.Unit unitVar) {
         // Same key order as CompareLicenses, but the caller's comparer is used for the optional
         // last field.
-        int num = string.CompareOrdinal(@this.licenseLink, objTemp.licenseLink);
+        int num = string.CompareOrdinal(@this.licenseLink, obj.licenseLink);
         if (num < 0)
         {
             return num;
@@ -429,7 +429,7 @@ namespace MyRuntime {
         }
         else
         {
-            int num2 = string.CompareOrdinal(@this.sourceLocation, objTemp.sourceLocation);
+            int num2 = string.CompareOrdinal(@this.sourceLocation, obj.sourceLocation);
             if (num2 < 0)
             {
                 return num2;
@@ -441,7 +441,7 @@ namespace MyRuntime {
             }
             else
             {
-                int num3 = string.CompareOrdinal(@this.uploaderName, objTemp.uploaderName);
+                int num3 = string.CompareOrdinal(@this.uploaderName, obj.uploaderName);
                 if (num3 < 0)
                 {
                     return num3;
@@ -453,7 +453,7 @@ namespace MyRuntime {
                 }
                 else
                 {
-                    int num4 = string.CompareOrdinal(@this.uploadTimestamp, objTemp.uploadTimestamp);
+                    int num4 = string.CompareOrdinal(@this.uploadTimestamp, obj.uploadTimestamp);
                     if (num4 < 0)
                     {
                         return num4;
@@ -465,7 +465,7 @@ namespace MyRuntime {
                     }
                     else
                     {
-                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<string>>(comp, @this.modificationNotes, objTemp.modificationNotes);
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<string>>(comp, @this.modificationNotes, obj.modificationNotes);
                     }
                 }
             }
