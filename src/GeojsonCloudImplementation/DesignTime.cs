@@ -9,20 +9,14 @@ namespace GeojsonCloudImplementation {
     /// method returns an empty list. At any deeper level it returns a list with exactly one folder
     /// type that holds that folder's children.
     /// </summary>
-    internal static Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> BuildBlobTypes(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition t, string connectionString, string containerName, Azure.Storage.Blobs.BlobContainerClient containerClient, Azure.Storage.Blobs.BlobContainerClient bcc, string prefix, int deep) {
-      GeojsonCloudImplementation.GeojsonCloudProvider provider = @this;
-      string connection = connectionString;
-      string container = containerName;
-      string folderPrefix = prefix;
-      Azure.Storage.Blobs.BlobContainerClient listingClient = bcc;
+    internal static Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> BuildBlobTypes(GeojsonCloudImplementation.GeojsonCloudProvider @this, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition t, string connectionString, string containerName, Azure.Storage.Blobs.BlobContainerClient containerClient, Azure.Storage.Blobs.BlobContainerClient listingClient, string prefix, int deep) {
       // Listing asks for metadata and only the current blobs, so deleted blobs, versions,
       // snapshots and uncommitted uploads get no type.
       Azure.Storage.Blobs.Models.BlobTraits traits = Azure.Storage.Blobs.Models.BlobTraits.Metadata;
       Azure.Storage.Blobs.Models.BlobStates states = Azure.Storage.Blobs.Models.BlobStates.None;
-      // With "/" as the delimiter, each call sees only the direct children of listingPrefix.
+      // With "/" as the delimiter, each call sees only the direct children of prefix.
       // Deeper levels come back as prefix items, which BlobItemMapper turns into recursive calls.
       string delimiter = "/";
-      string listingPrefix = prefix;
       Microsoft.FSharp.Collections.FSharpList<Azure.Storage.Blobs.Models.BlobHierarchyItem> items;
       System.Collections.Generic.List<Azure.Storage.Blobs.Models.BlobHierarchyItem> itemList;
       System.Threading.CancellationToken cancellation;
@@ -30,13 +24,13 @@ namespace GeojsonCloudImplementation {
       // The paged listing is read to the end here, so the storage round trips happen while types
       // are being built, not when members are first asked for. A failure in the listing surfaces
       // from this call.
-      itemList = System.Linq.Enumerable.ToList<Azure.Storage.Blobs.Models.BlobHierarchyItem>(((System.Collections.Generic.IEnumerable<Azure.Storage.Blobs.Models.BlobHierarchyItem>)(listingClient.GetBlobsByHierarchy(traits, states, delimiter, listingPrefix, cancellation))));
-      items = Microsoft.FSharp.Collections.SeqModule.ToList<Azure.Storage.Blobs.Models.BlobHierarchyItem>(((System.Collections.Generic.IEnumerable<Azure.Storage.Blobs.Models.BlobHierarchyItem>)(itemList)));
+      itemList = System.Linq.Enumerable.ToList<Azure.Storage.Blobs.Models.BlobHierarchyItem>(listingClient.GetBlobsByHierarchy(traits, states, delimiter, prefix, cancellation));
+      items = Microsoft.FSharp.Collections.SeqModule.ToList<Azure.Storage.Blobs.Models.BlobHierarchyItem>(itemList);
       // Map is strict, so every sub-folder is listed and built before this line finishes, which
       // walks the whole tree below prefix. Each mapped item yields a list: a file gives one type,
       // and a sub-folder gives one type from the else branch below. Collect with the identity
       // function flattens those lists into one list, keeping the listing order.
-      Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> types = Microsoft.FSharp.Collections.ListModule.Collect<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>(((Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(ProviderListIdentity.Identity)), Microsoft.FSharp.Collections.ListModule.Map<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>(((Microsoft.FSharp.Core.FSharpFunc<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>)(new BlobItemMapper(@this, t, connectionString, containerName, containerClient, deep, provider, connection, container))), items));
+      Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition> types = Microsoft.FSharp.Collections.ListModule.Collect<Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>, ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>(ProviderListIdentity.Identity, Microsoft.FSharp.Collections.ListModule.Map<Azure.Storage.Blobs.Models.BlobHierarchyItem, Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>>(new BlobItemMapper(@this, t, connectionString, containerName, containerClient, deep, @this, connectionString, containerName), items));
       // The depth decides the shape of the result, so a caller must pass 0 only for the container
       // root and deep + 1 for every nested prefix.
       var isRoot = (deep == 0);
@@ -48,12 +42,11 @@ namespace GeojsonCloudImplementation {
         return Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>.Empty;
       }
       else {
-        GeojsonCloudImplementation.GeojsonCloudProvider owner = provider;
         string folderName;
         // Empty entries are dropped so the trailing "/" on a hierarchy prefix doesn't become the
         // last segment. For example, "roads/2020/".Split('/') gives ["roads", "2020", ""], the
         // filter leaves ["roads", "2020"], and the folder is named from "2020".
-        string[] segments = Microsoft.FSharp.Collections.ArrayModule.Filter<string>(((Microsoft.FSharp.Core.FSharpFunc<string, bool>)(NonEmptyFilter.NonEmpty)), prefix.Split('/'));
+        string[] segments = Microsoft.FSharp.Collections.ArrayModule.Filter<string>(NonEmptyFilter.NonEmpty, prefix.Split('/'));
         // These two checks throw the same exceptions that taking the last element of an array
         // would throw. An empty or all-"/" prefix below the root ends up here as an
         // ArgumentException named "array".
@@ -67,11 +60,11 @@ namespace GeojsonCloudImplementation {
           // Only the last segment names the folder type; the parent folders show up only through
           // nesting.
           string lastSegment = (segments[(segments.Length - 1)]);
-          folderName = owner.toPascal(lastSegment);
+          folderName = @this.toPascal(lastSegment);
           // ".geojson" is removed from the result of toPascal, not from the raw segment. The type
           // derives from object, and the Some(true) argument is passed in the same position as for
           // file types.
-          ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition folderType = (new ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition(provider.thisAssembly, provider.namespaceName, folderName.Replace(".geojson", ""), FSharpOption<System.Type>.Some(typeof(object)), FSharpOption<bool>.Some(true), null, null, null, null, null));
+          ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition folderType = (new ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition(@this.thisAssembly, @this.namespaceName, folderName.Replace(".geojson", ""), FSharpOption<System.Type>.Some(typeof(object)), FSharpOption<bool>.Some(true), null, null, null, null, null));
           // The children built above become nested members of this folder type, so the provided
           // type tree follows the folder tree.
           folderType.AddMembersDelayed<ProviderImplementation.ProvidedTypes.ProvidedTypeDefinition>(new MembersListGetter(types));
@@ -81,10 +74,10 @@ namespace GeojsonCloudImplementation {
             // Static method with one optional string parameter "filepath" whose default is
             // "geojson". Its body comes from PrefixedDownloadQuote, which receives this folder's
             // prefix.
-            ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload = (new ProviderImplementation.ProvidedTypes.ProvidedMethod("download", Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Cons(new ProviderImplementation.ProvidedTypes.ProvidedParameter("filepath", typeof(string), FSharpOption<bool>.Some(false), FSharpOption<object>.Some(((object)("geojson")))), Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Empty), typeof(string), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new PrefixedDownloadQuote(connectionString, prefix, connection, container, folderPrefix)), FSharpOption<bool>.Some(true)));
+            ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload = (new ProviderImplementation.ProvidedTypes.ProvidedMethod("download", Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Cons(new ProviderImplementation.ProvidedTypes.ProvidedParameter("filepath", typeof(string), FSharpOption<bool>.Some(false), FSharpOption<object>.Some("geojson")), Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Empty), typeof(string), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new PrefixedDownloadQuote(connectionString, prefix, connectionString, containerName, prefix)), FSharpOption<bool>.Some(true)));
             // NrOfItems is built from the folder prefix, not from items.Length, so the quotation
             // it holds works out the value from the prefix it is given.
-            ProviderImplementation.ProvidedTypes.ProvidedProperty propCount = (new ProviderImplementation.ProvidedTypes.ProvidedProperty("NrOfItems", typeof(int), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new NrOfItemsQuote(connectionString, prefix, connection, folderPrefix)), null, FSharpOption<bool>.Some(true), null));
+            ProviderImplementation.ProvidedTypes.ProvidedProperty propCount = (new ProviderImplementation.ProvidedTypes.ProvidedProperty("NrOfItems", typeof(int), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new NrOfItemsQuote(connectionString, prefix, connectionString, prefix)), null, FSharpOption<bool>.Some(true), null));
             folderType.AddMemberDelayed<ProviderImplementation.ProvidedTypes.ProvidedProperty>(new NrOfItemsPropertyGetter(propCount));
             folderType.AddMemberDelayed<ProviderImplementation.ProvidedTypes.ProvidedMethod>(new DownloadMemberGetter(methDownload));
           }
@@ -214,7 +207,7 @@ namespace GeojsonCloudImplementation {
         this.Item = item;
       }
       public override Microsoft.FSharp.Quotations.FSharpExpr Invoke(Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr> args) {
-        string blobPath = PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("%P()/control/%P()", new object[] {((object)(this.@this.url)), ((object)(Item.Blob.Name))}, null));
+        string blobPath = PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, System.Tuple<string, string>>("%P()/control/%P()", new object[] {this.@this.url, Item.Blob.Name}, null));
         return Microsoft.FSharp.Quotations.FSharpExpr.Deserialize40(typeof(DesignTime), new System.Type[] {typeof(string), typeof(System.Tuple<,>), typeof(System.Tuple<,,,,>), typeof(int)}, new System.Type[] {}, new Microsoft.FSharp.Quotations.FSharpExpr[] {Microsoft.FSharp.Quotations.FSharpExpr.ValueWithName<string>(blobPath, "bn")}, new byte[] {1, 1, 48, 1, 0, 1, 1, 49, 1, 1, 50, 1, 1, 51, 1, 10, 68, 101, 98, 117, 103, 82, 97, 110, 103, 101, 1, 75, 68, 58, 92, 99, 111, 100, 101, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 92, 115, 114, 99, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 46, 68, 101, 115, 105, 103, 110, 84, 105, 109, 101, 92, 71, 101, 111, 106, 115, 111, 110, 67, 108, 111, 117, 100, 46, 68, 101, 115, 105, 103, 110, 84, 105, 109, 101, 46, 102, 115, 0, 128, 175, 5, 3, 1, 2, 0, 1, 0, 0, 1, 0, 8, 1, 1, 2, 2, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 3, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 0, 0, 0, 1, 0, 12, 5, 1, 1, 2, 0, 1, 0, 0, 0, 1, 0, 8, 1, 1, 2, 3, 1, 1, 1, 2, 0, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 12, 6, 1, 1, 2, 0, 1, 0, 0, 0, 1, 0, 20, 92, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 48, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 92, 1, 1, 2, 4, 1, 0, 0, 0, 1, 0, 20, 50, 1, 1, 2, 4, 1, 0, 0, 0, 0, 0, 0});
       }
     }
@@ -425,7 +418,7 @@ namespace GeojsonCloudImplementation {
           ProviderImplementation.ProvidedTypes.ProvidedProperty propFeatures = (new ProviderImplementation.ProvidedTypes.ProvidedProperty("NrOfFeatures", typeof(int), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new BlobCountQuote(connectionString, connectionStringCopy, ContainerTag, b)), null, FSharpOption<bool>.Some(true), null));
           // Same signature as the folder download: a static method with an optional "filepath"
           // parameter that defaults to "geojson".
-          ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload = (new ProviderImplementation.ProvidedTypes.ProvidedMethod("download", Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Cons(new ProviderImplementation.ProvidedTypes.ProvidedParameter("filepath", typeof(string), FSharpOption<bool>.Some(false), FSharpOption<object>.Some(((object)("geojson")))), Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Empty), typeof(string), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new DownloadToQuote(connectionString, connectionStringCopy, ContainerTag, b)), FSharpOption<bool>.Some(true)));
+          ProviderImplementation.ProvidedTypes.ProvidedMethod methDownload = (new ProviderImplementation.ProvidedTypes.ProvidedMethod("download", Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Cons(new ProviderImplementation.ProvidedTypes.ProvidedParameter("filepath", typeof(string), FSharpOption<bool>.Some(false), FSharpOption<object>.Some("geojson")), Microsoft.FSharp.Collections.FSharpList<ProviderImplementation.ProvidedTypes.ProvidedParameter>.Empty), typeof(string), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new DownloadToQuote(connectionString, connectionStringCopy, ContainerTag, b)), FSharpOption<bool>.Some(true)));
           ProviderImplementation.ProvidedTypes.ProvidedProperty propMetadata = (new ProviderImplementation.ProvidedTypes.ProvidedProperty("Metadata", typeof(System.Collections.Generic.IDictionary<string, string>), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new BlobMetadataQuote(connectionString, connectionStringCopy, ContainerTag, b)), null, FSharpOption<bool>.Some(true), null));
           ProviderImplementation.ProvidedTypes.ProvidedProperty propLicense = (new ProviderImplementation.ProvidedTypes.ProvidedProperty("Attribution", typeof(string), FSharpOption<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Microsoft.FSharp.Quotations.FSharpExpr>, Microsoft.FSharp.Quotations.FSharpExpr>>.Some(new BlobLicenseQuote(connectionString, connectionStringCopy, ContainerTag, b)), null, FSharpOption<bool>.Some(true), null));
           // Members are added delayed, but every member object is created eagerly above for every

@@ -52,16 +52,15 @@ namespace MyRuntime
                 sb.AppendLine(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("downlaoding %P()", new object[] { blob.Name }, null)));
                 // Creates the parent folder only if it is missing. DownloadTo needs it to exist
                 // before writing.
-                var directoryInfo = (Directory.Exists(directory)
-                                ? (DirectoryInfo)null
-                                : Directory.CreateDirectory(directory));
+                if (!Directory.Exists(directory))
+                    Directory.CreateDirectory(directory);
 
                 try
                 {
                     var downloadInfo = blob.DownloadTo(target);
                     // Only 206 is taken as success here. Any other status falls through to the
                     // failure message below, which includes the log built so far.
-                    if (downloadInfo.Status == 206)
+                    if (downloadInfo.Status == (int)System.Net.HttpStatusCode.PartialContent)
                     {
                       // The feature count comes from the "count" metadata entry. If the entry is
                       // absent the message omits it, and a value that is not an integer throws and
@@ -88,9 +87,8 @@ namespace MyRuntime
 
       public static string DownloadContainer(string connectionString, string container, string path, string prefix)
       {
-                var dirInfo = (Directory.Exists(path)
-                                ? (DirectoryInfo)null
-                                : Directory.CreateDirectory(path));
+                if (!Directory.Exists(path))
+                    Directory.CreateDirectory(path);
 
                 var serviceClient = new BlobServiceClient(connectionString);
                 var containerClient = serviceClient.GetBlobContainerClient(container);
@@ -106,7 +104,7 @@ namespace MyRuntime
                 {
                     // Blobs are processed in order. An exception stops the remaining downloads,
                     // and only the log is returned, without the count.
-                    SeqModule.Iterate<BlobItem>(new BlobDownloader(path, containerClient, sb, counter), (IEnumerable<BlobItem>)blobItems);
+                    SeqModule.Iterate<BlobItem>(new BlobDownloader(path, containerClient, sb, counter), blobItems);
                     var format = PrintfModule.PrintFormatToStringThen<FSharpFunc<int, FSharpFunc<string, string>>>(
                         new PrintfFormat<FSharpFunc<int, FSharpFunc<string, string>>, Unit, string, string, Tuple<int, string>>("Downloaded %d files to %s. "));
                     // Only the summary is returned on success. Per-blob lines, including skips and
@@ -194,7 +192,7 @@ namespace MyRuntime
         // path itself. CreateDirectory also succeeds when the folder already exists.
         var blobDirectory = Path.Combine(path, Path.GetDirectoryName(blob.Name));
 
-        var info = Directory.CreateDirectory(blobDirectory);
+        Directory.CreateDirectory(blobDirectory);
         LogBuilder.AppendLine(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("created directory %P()", new object[] { blobDirectory }, null)));
         // Existing local files are never overwritten and are not counted.
         if (File.Exists(Path.Combine(path, blob.Name)))
@@ -204,7 +202,7 @@ namespace MyRuntime
         }
 
         LogBuilder.AppendLine(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("downlaod to: %P()", new object[] { System.IO.Path.Combine(path, blob.Name) }, null)));
-        var readme = blobClient.DownloadTo(System.IO.Path.Combine(path, blob.Name));
+        blobClient.DownloadTo(System.IO.Path.Combine(path, blob.Name));
 
         // The counter is a shared ref cell, so the caller reads the total after iteration.
         counter.contents = counter.contents + 1;
